@@ -1,0 +1,75 @@
+using UnityEngine;
+using System;
+public class player_mode_1 : MonoBehaviour
+{
+    Vector2 targetPos,tpos;
+    public float h;
+    float X,Y,r;
+    double a;
+    public GameObject effect, pt;
+    public GameObject gameOver;
+    /// <summary>
+    /// Stays 0 while alive; set to 1 on death, which tmer reads to stop the clock.
+    /// </summary>
+    public int d; 
+    public float speed=1f;
+    // Start is called before the first frame update
+    void Start()
+    {   
+        a=0;
+       
+        // Orbit radius around the origin.
+        r=3;
+        d=0;
+        tpos = new Vector2(0f,0f);
+       
+        
+        // Spawns pt once at the origin when the level starts.
+        Instantiate(pt,tpos,Quaternion.identity);
+       
+    }
+
+    void OnTriggerEnter2D(Collider2D other){
+        
+        // An obstacle hit shows the game-over object; reaching lvlend does not.
+        if (other.CompareTag("Obstacle")) {
+            d=1;
+            Instantiate(effect, transform.position, Quaternion.identity);
+            gameOver.SetActive(true);
+            Destroy(gameObject);
+        }
+        if(other.CompareTag("lvlend")){
+            d=1;
+            Instantiate(effect, transform.position, Quaternion.identity);
+            Destroy(gameObject);
+        }
+    }
+
+    void Update()
+    {
+
+        if (Input.GetKey(KeyCode.RightArrow)) {
+            a-=3;
+            // Angle a is in degrees; the constant is pi/180. Example: a=-90 gives (0,-3).
+            X=(float)(r*Math.Cos(a*0.017453292519943295));
+            Y=(float)(r*Math.Sin(a*0.017453292519943295));
+            targetPos=new Vector2(X,Y);
+            
+            // MoveTowards caps each step at speed, so a large speed snaps straight onto the circle
+            // point.
+            transform.position = Vector2.MoveTowards(
+                transform.position, targetPos, speed );
+        }
+        if(Input.GetKey(KeyCode.LeftArrow)){
+            // Three degrees per frame while held, so turn rate follows frame rate.
+            a+=3;
+            X=(float)(r*Math.Cos(a*0.017453292519943295));
+            Y=(float)(r*Math.Sin(a*0.017453292519943295));
+            targetPos=new Vector2(X,Y);
+            
+            transform.position = Vector2.MoveTowards(
+                transform.position, targetPos, speed );
+            
+        }
+    }
+}
