@@ -162,13 +162,13 @@ namespace UnityEngine
     public static class Engine
     {
         public static Action[] buildList;
-        public static int scene;
+        internal static int scene;
         public static List<GameObject> objects = new List<GameObject>();
         internal static int frames;
         internal static Dictionary<GameObject, float> doomed = new Dictionary<GameObject, float>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-        public static void Load(int index)
+        internal static void Load(int index)
         {
             objects = new List<GameObject>();
             doomed.Clear();
