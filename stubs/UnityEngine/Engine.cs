@@ -87,12 +87,11 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        internal Component CopyTo(GameObject target)
+        internal void CopyTo(GameObject target)
         {
             var copy = (Component)MemberwiseClone();
             copy.gameObject = target;
             target.components.Add(copy);
-            return copy;
         }
     }
 
@@ -182,26 +181,26 @@ namespace UnityEngine
         {
             var running = objects;
             frames++;
-            MonoBehaviour[] Behaviours() =>
-                running.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
-            foreach (var b in Behaviours().Where(b => !b.started))
+            T[] Active<T>() => running.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
+            foreach (var b in Active<MonoBehaviour>().Where(b => !b.started))
             {
                 b.started = true;
                 b.Send("Start");
                 if (objects != running) goto end;
             }
-            foreach (var b in Behaviours().Where(b => b.started))
+            foreach (var b in Active<MonoBehaviour>().Where(b => b.started))
             {
                 b.Send("Update");
                 if (objects != running) goto end;
             }
-            var colliders = running.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider2D>()).ToArray();
+            var colliders = Active<Collider2D>();
+            var centres = colliders.Select(c => c.centre).ToArray();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Length; i++)
                 for (int j = i + 1; j < colliders.Length; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    float dx = a.centre.x - b.centre.x, dy = a.centre.y - b.centre.y, reach = a.radius + b.radius;
+                    float dx = centres[i].x - centres[j].x, dy = centres[i].y - centres[j].y, reach = a.radius + b.radius;
                     if (dx * dx + dy * dy >= reach * reach) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
