@@ -7,7 +7,7 @@ using UnityEngine.UI;
 Engine.buildList = Scenes.list;
 SceneManager.LoadScene(0);
 string shown = null;
-for (int c; !Application.hasQuit && (c = Console.Read()) >= 0;)
+for (int c; (c = Console.Read()) >= 0;)
 {
     if (c is '\n' or '\r') continue;
     var menu = SceneManager.GetActiveScene().buildIndex == 0 ? Scenes.Find<switchtovoyager1>() : null;
