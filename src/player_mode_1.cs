@@ -4,8 +4,8 @@ public class player_mode_1 : MonoBehaviour
 {
     Vector2 targetPos,tpos;
     public float h;
-    float X,Y,r;
-    double a;
+    float X,Y,radius;
+    double angle;
     public GameObject effect, pt;
     public GameObject gameOver;
     /// <summary>
@@ -16,10 +16,10 @@ public class player_mode_1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {   
-        a=0;
+        angle=0;
        
         // Orbit radius around the origin.
-        r=3;
+        radius=3;
         d=0;
         tpos = new Vector2(0f,0f);
        
@@ -49,10 +49,10 @@ public class player_mode_1 : MonoBehaviour
     {
 
         if (Input.GetKey(KeyCode.RightArrow)) {
-            a-=3;
-            // Angle a is in degrees; the constant is pi/180. Example: a=-90 gives (0,-3).
-            X=(float)(r*Math.Cos(a*0.017453292519943295));
-            Y=(float)(r*Math.Sin(a*0.017453292519943295));
+            angle-=3;
+            // The angle is in degrees; the constant is pi/180. Example: angle=-90 gives (0,-3).
+            X=(float)(radius*Math.Cos(angle*0.017453292519943295));
+            Y=(float)(radius*Math.Sin(angle*0.017453292519943295));
             targetPos=new Vector2(X,Y);
             
             // MoveTowards caps each step at speed, so a large speed snaps straight onto the circle
@@ -62,9 +62,9 @@ public class player_mode_1 : MonoBehaviour
         }
         if(Input.GetKey(KeyCode.LeftArrow)){
             // Three degrees per frame while held, so turn rate follows frame rate.
-            a+=3;
-            X=(float)(r*Math.Cos(a*0.017453292519943295));
-            Y=(float)(r*Math.Sin(a*0.017453292519943295));
+            angle+=3;
+            X=(float)(radius*Math.Cos(angle*0.017453292519943295));
+            Y=(float)(radius*Math.Sin(angle*0.017453292519943295));
             targetPos=new Vector2(X,Y);
             
             transform.position = Vector2.MoveTowards(
