@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 public class player_mode_1 : MonoBehaviour
 {
-    Vector2 targetPos,tpos;
+    Vector2 targetPos;
     public float h;
     float X,Y,radius;
     double angle;
@@ -21,11 +21,10 @@ public class player_mode_1 : MonoBehaviour
         // Orbit radius around the origin.
         radius=3;
         d=0;
-        tpos = new Vector2(0f,0f);
        
         
         // Spawns pt once at the origin when the level starts.
-        Instantiate(pt,tpos,Quaternion.identity);
+        Instantiate(pt,Vector2.zero,Quaternion.identity);
        
     }
 

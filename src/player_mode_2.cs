@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class player_mode_2 : MonoBehaviour
 {
-    Vector2 targetPos,tpos;
     /// <summary>
     /// Stays 0 while alive; set to 1 on death, and tmer1 reads it.
     /// </summary>
@@ -13,9 +12,8 @@ public class player_mode_2 : MonoBehaviour
     void Start()
     {
         d=0;
-        tpos = new Vector2(0f,0f);
         
-        Instantiate(pt,tpos,Quaternion.identity);
+        Instantiate(pt,Vector2.zero,Quaternion.identity);
     }
 
      void OnTriggerEnter2D(Collider2D other){
@@ -37,8 +35,7 @@ public class player_mode_2 : MonoBehaviour
     void Update()
     {
         // Pins the player to the origin every frame; it can only rotate.
-        targetPos=new Vector2(0f,0f);
-        transform.position=targetPos;
+        transform.position=Vector2.zero;
         if (Input.GetKey(KeyCode.RightArrow)) {
             // Rotates by speed degrees per frame, clockwise for right and counter-clockwise for
             // left.
