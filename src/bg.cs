@@ -10,8 +10,7 @@ public class bg : MonoBehaviour {
         transform.Translate(Vector2.left * speed);
 
         if (transform.position.x <= endX) {
-            Vector2 pos = new Vector2(startX,transform.position.y);
-            transform.position = pos;
+            transform.position = new Vector2(startX,transform.position.y);
         }
     }
 }

@@ -2,15 +2,13 @@ using UnityEngine;
 
 public class obj2_3 : MonoBehaviour
 {
-    Vector2 targetPos;
     public float speed=0.1f;
     private float Y= 2.44f;
     // Start is called before the first frame update
     void Start()
     {
         // Keeps the spawned x but forces y to the fixed lane Y.
-        targetPos = new Vector2(transform.position.x,Y);
-        transform.position = targetPos;
+        transform.position = new Vector2(transform.position.x,Y);
     }
 
     // Update is called once per frame

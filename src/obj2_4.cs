@@ -2,15 +2,13 @@ using UnityEngine;
 
 public class obj2_4 : MonoBehaviour
 {
-    Vector2 targetPos;
     public float speed=0.1f;
     private float Y= 3.32f;
     // Start is called before the first frame update
     void Start()
     {
         // Keeps spawn x and snaps y to lane Y, discarding the spawn height.
-        targetPos = new Vector2(transform.position.x,Y);
-        transform.position = targetPos;
+        transform.position = new Vector2(transform.position.x,Y);
     }
 
     // Update is called once per frame
